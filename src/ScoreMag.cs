@@ -22,7 +22,7 @@ public class ScoreMag : MonoBehaviour {
 	public void appear(int x){
 		// Example: x = 1 gives 1.0 and shows "100"; x = 4 gives 1.3 and shows "130".
 		mag = 0.9f + x / 10f;
-		tm.text = (mag * 100f).ToString();
+		tm.text = (mag * 100f).ToString("G7");
 		 GetComponent<Renderer>().enabled = true;
 	}
 
@@ -30,7 +30,7 @@ public class ScoreMag : MonoBehaviour {
 	public void redAppear(int x){
 		mag = 0.9f + x / 10f;
 		// Same multiplier as appear, shown ten times larger to match the red coin score.
-		tm.text = (mag * 1000f).ToString();
+		tm.text = (mag * 1000f).ToString("G7");
 		 GetComponent<Renderer>().enabled = true;
 	}
 
