@@ -39,13 +39,15 @@ public class ScreenTests : Play {
 	}
 
 	[Theory]
-	[InlineData("AchievementButton", "achievement")]
-	[InlineData("tutorialButton", "tutorial")]
-	public void MenuButtonsOpenTheirScreens(string button, string level) {
-		Load("titleMenu");
+	[InlineData("titleMenu", "AchievementButton", "achievement")]
+	[InlineData("titleMenu", "tutorialButton", "tutorial")]
+	[InlineData("result", "button", "titleMenu")]
+	[InlineData("result", "buttonRetry", "stage")]
+	public void ButtonsFadeToTheirScreens(string level, string button, string next) {
+		Load(level);
 		Engine.Tap(button);
 		Engine.Wait(1.6f);
-		Assert.Equal(level, Level);
+		Assert.Equal(next, Level);
 	}
 
 	[Fact]
@@ -99,16 +101,6 @@ public class ScreenTests : Play {
 		Assert.Equal(newHigh, PlayerPrefs.GetInt("highScore"));
 		Assert.Equal(newBest, PlayerPrefs.GetFloat("bestTime"));
 		Assert.Equal(new[] { newHigh, newBest, 630f }, AppCCloud.boards.Values);
-	}
-
-	[Theory]
-	[InlineData("button", "titleMenu")]
-	[InlineData("buttonRetry", "stage")]
-	public void ResultButtonsLeave(string button, string level) {
-		Load("result");
-		Engine.Tap(button);
-		Engine.Wait(1.1f);
-		Assert.Equal(level, Level);
 	}
 
 	[Theory]
