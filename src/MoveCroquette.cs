@@ -27,7 +27,7 @@ public class MoveCroquette : MonoBehaviour {
 	public void normal() {
 		speed = -0.050F - plusSpeed;
 	}
-	void OOnCollisionEnter2D (Collision2D collision) {
+	void OnCollisionEnter2D (Collision2D collision) {
 		if(collision.gameObject.tag == "block"){
 			Destroy(gameObject);
 		}
