@@ -18,15 +18,14 @@ namespace UnityEngine {
 		public static Vector2 gravity = new Vector2(0f, -9.81f);
 
 		public static Collider2D OverlapPoint(Vector2 point) =>
-			Colliders().FirstOrDefault(c => System.Math.Abs(point.x - c.transform.position.x) <= c.size.x / 2
+			Live<Collider2D>().FirstOrDefault(c => System.Math.Abs(point.x - c.transform.position.x) <= c.size.x / 2
 				&& System.Math.Abs(point.y - c.transform.position.y) <= c.size.y / 2);
 
-		internal static List<Collider2D> Colliders() =>
-			GameObject.live.Where(g => !g.dying).Select(g => g.GetComponent<Collider2D>()).Where(c => c).ToList();
+		internal static List<T> Live<T>() where T : Component =>
+			GameObject.live.Where(g => !g.dying).Select(g => g.GetComponent<T>()).Where(c => c).ToList();
 
 		internal static void Step() {
-			foreach (Rigidbody2D body in GameObject.live.Where(g => !g.dying).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b).ToList())
-				body.Step();
+			foreach (Rigidbody2D body in Live<Rigidbody2D>()) body.Step();
 		}
 	}
 
@@ -45,7 +44,7 @@ namespace UnityEngine {
 			transform.position += (Vector3)(velocity * Time.deltaTime);
 			Collider2D self = GetComponent<Collider2D>();
 			HashSet<Collider2D> touching = new HashSet<Collider2D>();
-			foreach (Collider2D other in Physics2D.Colliders()) {
+			foreach (Collider2D other in Physics2D.Live<Collider2D>()) {
 				if (other.gameObject == gameObject || !Touches(self, other)) continue;
 				touching.Add(other);
 				bool entered = !contacts.Contains(other);
