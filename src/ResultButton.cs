@@ -11,7 +11,7 @@ public class ResultButton : MonoBehaviour {
 		// Clicks are hit-tested in world space, so only objects with a 2D collider can be pressed.
 		if (Input.GetMouseButtonDown(0)){
 			Vector3 mp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D col = Physics2D.OverlapPoint ((Vector2)mp);
+			Collider2D col = Physics2D.OverlapPoint (mp);
 			
 			if (col) {
 				GameObject target = col.transform.gameObject;

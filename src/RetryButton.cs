@@ -11,7 +11,7 @@ public class RetryButton : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown(0)){
 			Vector3 mp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D col = Physics2D.OverlapPoint ((Vector2)mp);
+			Collider2D col = Physics2D.OverlapPoint (mp);
 			
 			if (col) {
 				GameObject target = col.transform.gameObject;

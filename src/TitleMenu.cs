@@ -42,7 +42,7 @@ public class TitleMenu : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown(0)){
 			Vector3 mp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D col = Physics2D.OverlapPoint ((Vector2)mp);
+			Collider2D col = Physics2D.OverlapPoint (mp);
 			
 			if (col) {
 				GameObject target = col.transform.gameObject;

@@ -20,7 +20,7 @@ public class Tutorial : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown(0)){
 			Vector3 mp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D col = Physics2D.OverlapPoint ((Vector2)mp);
+			Collider2D col = Physics2D.OverlapPoint (mp);
 			
 			if (col) {
 				GameObject target = col.transform.gameObject;
